@@ -1,0 +1,13 @@
+using System;
+
+namespace JalvaTor.Framework.util.attribute {
+
+    /// <summary>
+    /// Names the manager class of a model.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class ManagerClassAttribute : Attribute {
+
+        public Type manager;
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalvaTor.Framework.util.enumeration {
+
+    public enum UserRoleTitle {
+        User = 0,
+        Admin = 1
+    }
+}
