@@ -41,6 +41,13 @@ namespace JalvaTor.Framework.action {
         }
 
         /// <summary>
+        /// Puts every expression back to its default.
+        /// </summary>
+        public void resetExpressions() {
+            setDefaultExpressions();
+        }
+
+        /// <summary>
         /// A name that no attribute declares gets an equality on the property of that name.
         /// </summary>
         public Expression getExpression(string name) {

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
 using NHibernate;
 using NHibernate.Cfg;
+using NHibernate.Criterion;
 using NHibernate.Mapping.Attributes;
 using NHibernate.Tool.hbm2ddl;
 using JalvaTor.Framework.model;
@@ -41,9 +43,19 @@ namespace JalvaTor.Framework.connection {
             factory = cfg.BuildSessionFactory();
             log.Info("Session factory built");
 
-            Assembly framework = typeof(Arm).Assembly;
-            LoadWhenEmpty<Belmevel>(framework.GetManifestResourceStream("JalvaTor.Framework.data.Belmevel.xml"));
-            LoadWhenEmpty<Arm>(framework.GetManifestResourceStream("JalvaTor.Framework.data.Arm.xml"));
+            // A mapped class X of an assembly A gets the rows of A's resource "A.data.X.xml"; the
+            // classes that refer to no other model load first.
+            foreach (Assembly assembly in mapped) {
+                IEnumerable<Type> types = assembly.GetTypes()
+                    .Where(t => t.IsDefined(typeof(ClassAttribute), false))
+                    .OrderBy(t => t.GetProperties().Count(p => typeof(AbstractModel).IsAssignableFrom(p.PropertyType)));
+                foreach (Type type in types) {
+                    Stream data = assembly.GetManifestResourceStream(assembly.GetName().Name + ".data." + type.Name + ".xml");
+                    if (data != null) {
+                        LoadWhenEmpty(type, data);
+                    }
+                }
+            }
         }
 
         public static ISession OpenSession() {
@@ -57,19 +69,19 @@ namespace JalvaTor.Framework.connection {
         /// Saves the models of a data file (a "data" root holding one element per model) when
         /// their table is still empty.
         /// </summary>
-        public static void LoadWhenEmpty<T>(Stream data) where T : AbstractModel {
+        public static void LoadWhenEmpty(Type type, Stream data) {
             using (data)
             using (ISession session = OpenSession())
             using (ITransaction tx = session.BeginTransaction()) {
-                if (session.QueryOver<T>().RowCount() > 0) {
+                if (session.CreateCriteria(type).SetProjection(Projections.RowCount()).UniqueResult<int>() > 0) {
                     return;
                 }
-                T[] models = (T[])new XmlSerializer(typeof(T[]), new XmlRootAttribute("data")).Deserialize(data);
-                foreach (T model in models) {
+                Array models = (Array)new XmlSerializer(type.MakeArrayType(), new XmlRootAttribute("data")).Deserialize(data);
+                foreach (object model in models) {
                     session.Save(model);
                 }
                 tx.Commit();
-                log.Info("Loaded " + models.Length + " rows of " + typeof(T).Name);
+                log.Info("Loaded " + models.Length + " rows of " + type.Name);
             }
         }
     }

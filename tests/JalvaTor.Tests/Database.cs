@@ -16,7 +16,7 @@ namespace JalvaTor.Tests {
 
         public DatabaseFixture() {
             string dir = System.AppDomain.CurrentDomain.BaseDirectory;
-            SessionManager.Init(new Configuration().Configure(Path.Combine(dir, "hibernate.cfg.xml")), typeof(DatabaseFixture).Assembly);
+            SessionManager.Init(new Configuration().Configure(Path.Combine(dir, "hibernate.cfg.xml")), typeof(DatabaseFixture).Assembly, typeof(JalvaTor.EAV.models.Certificate).Assembly);
         }
 
         /// <summary>

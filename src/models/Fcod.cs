@@ -1,0 +1,36 @@
+using System;
+using JalvaTor.Framework.model;
+using NHibernate.Mapping.Attributes;
+using JalvaTor.Framework.util.enumeration;
+using JalvaTor.Framework.util.attribute;
+
+namespace JalvaTor.EAV.models
+{
+    /// <summary>
+    /// An organisation or a service mark (type 2) of the reference.
+    /// </summary>
+    [Class(Table = "COD_F_ORGANIZATION", NameType = typeof(Fcod), Lazy = false)]
+    [ManagerClassAttribute(manager = typeof(JalvaTor.EAV.manager.CodFManager))]
+    public class Fcod : AbstractModel
+    {
+        [Id(0, Name = "Id", TypeType = typeof(Int32), Column = "ID")]
+        [Generator(1, Class = "increment")]
+        public virtual int Id { get; set; }
+
+        [Property(0, Column = "TITLE", Length = 500)]
+        [CriterionElement(value = Condition.LIKE)]
+        public virtual string Title { get; set; }
+
+        [Property(0, Column = "DESCRIPTION", Length = 1000)]
+        public virtual string Description { get; set; }
+
+        [Property(0, Column = "TYPE")]
+        [CriterionElement(value = Condition.EQUAL)]
+        public virtual uint Type { get; set; }
+
+        public override string getDescription()
+        {
+            return this.Title + "(" + this.Id + ")";
+        }
+    }
+}
