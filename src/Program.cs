@@ -1,7 +1,10 @@
 using System;
 using System.Configuration;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using JalvaTor.EAV.Forms;
 using JalvaTor.EAV.util;
 using JalvaTor.Framework.connection;
 using JalvaTor.Framework.manager;
@@ -29,10 +32,29 @@ namespace JalvaTor.EAV
         static void Main()
         {
             log4net.Config.XmlConfigurator.Configure();
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(appSettings.Culture);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(appSettings.Culture);
             log.Info("Start");
             SessionManager.Init(Assembly.GetExecutingAssembly());
             GlobalContextService.SetGlobalResourseManager(new GlobalResourceManager(new CultureInfo(appSettings.Culture)));
+            // FrmLogin's constructor reads the current workstation.
             GlobalContextService.SetCurrentArm(ArmManager.Instance.findModelById(appSettings.ArmId));
+            bool hasUsers = GlobalContextService.GetCurrentArm() != null
+                && new UserProfileManager().GetUserListByArm(GlobalContextService.GetCurrentArm()).Count > 0;
+
+            Application.EnableVisualStyles();
+            FrmLogin login = new FrmLogin(hasUsers);
+            // The program ends with the main window; the login window ends it only when no
+            // main window was opened.
+            login.FormClosed += (s, e) =>
+            {
+                if (!Application.OpenForms.OfType<FrmMainForm>().Any())
+                {
+                    Application.ExitThread();
+                }
+            };
+            login.Show();
+            Application.Run();
         }
     }
 }

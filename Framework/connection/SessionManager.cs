@@ -39,7 +39,11 @@ namespace JalvaTor.Framework.connection {
             foreach (Assembly assembly in mapped) {
                 cfg.AddInputStream(HbmSerializer.Default.Serialize(assembly));
             }
-            new SchemaUpdate(cfg).Execute(false, true);
+            SchemaUpdate schemaUpdate = new SchemaUpdate(cfg);
+            schemaUpdate.Execute(false, true);
+            foreach (Exception e in schemaUpdate.Exceptions) {
+                log.Error("Schema update", e);
+            }
             factory = cfg.BuildSessionFactory();
             log.Info("Session factory built");
 

@@ -10,7 +10,6 @@ using JalvaTor.Framework.service;
 using JalvaTor.Framework.util;
 using JalvaTor.Framework.events;
 using JalvaTor.EAV.Forms.messages;
-using JalvaTor.EAV.properties;
 using JalvaTor.EAV.util.helper;
 using System.IO;
 
@@ -29,10 +28,9 @@ namespace JalvaTor.EAV.Forms
             localRm = new ResourceManager(typeof(FrmLogin));
             globalRm = GlobalContextService.GetGlobalResourseManager();
             this.isHaveUsers = isHaveUsers;
+            currentArm = GlobalContextService.GetCurrentArm();
 
             InitForm();
-
-            currentArm = GlobalContextService.GetCurrentArm();
 
             if (currentArm == null)
             {
@@ -143,6 +141,7 @@ namespace JalvaTor.EAV.Forms
 
                 // Reached only if Authenticate does not throw, so a failed login leaves this form
                 // open for another attempt.
+                ArchiveBeforeStart();
                 FrmMainForm fMainForm = new FrmMainForm();
                 fMainForm.Show();
 

@@ -13,11 +13,8 @@ using JalvaTor.EAV.Forms.events;
 using JalvaTor.Framework;
 using JalvaTor.Framework.util;
 using JalvaTor.Framework.service;
-using JalvaTor.Framework.models;
-using JalvaTor.Framework.util.exception;
+using JalvaTor.Framework.model;
 using JalvaTor.Framework.util.enumeration;
-using JalvaTor.Framework.Util;
-using JalvaTor.Framework.Util.schema;
 
 namespace JalvaTor.EAV.Forms.certificate
 {
