@@ -33,7 +33,7 @@ namespace JalvaTor.Framework.model {
         [ManyToOne(0, ClassType = typeof(Belmevel), Column = "BELMEVEL", NotNull = true)]
         public virtual Belmevel Belmevel { get; set; }
 
-        [XmlIgnore]
+        [XmlElement("settings")]
         [Property(0, Column = "SETTINGS", Length = 20000)]
         public virtual string Settings {
             get { return armSettings == null ? null : armSettings.ToString(); }

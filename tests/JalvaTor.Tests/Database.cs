@@ -17,6 +17,7 @@ namespace JalvaTor.Tests {
         public DatabaseFixture() {
             string dir = System.AppDomain.CurrentDomain.BaseDirectory;
             SessionManager.Init(new Configuration().Configure(Path.Combine(dir, "hibernate.cfg.xml")), typeof(DatabaseFixture).Assembly, typeof(JalvaTor.EAV.models.Certificate).Assembly);
+            GlobalContextService.SetGlobalResourseManager(new JalvaTor.EAV.util.GlobalResourceManager(new System.Globalization.CultureInfo("ru-RU")));
         }
 
         /// <summary>

@@ -187,7 +187,7 @@ namespace JalvaTor.EAV.Forms.certificate
             }
             try
             {
-                new FrmUploadFile(certificate).ShowDialog();
+                new FrmUploadFile(certificate) { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this);
             }
             catch (AppException ae)
             {

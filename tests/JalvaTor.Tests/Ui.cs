@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace JalvaTor.Tests {
+
+    /// <summary>
+    /// What the user sees of a form: its controls by name, and the texts of the message boxes
+    /// that open while an action runs, each read and closed as the user would.
+    /// </summary>
+    public static class Ui {
+
+        public static T Find<T>(Control parent, string name) where T : Control {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static List<string> Messages(Action action) {
+            List<string> shown = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
+                    if (form.GetType().Name == "MessageBoxForm" && seen.Add(form)) {
+                        shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try {
+                action();
+            }
+            finally {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return shown;
+        }
+    }
+}
