@@ -3,8 +3,11 @@ using System.IO;
 using System.Windows.Forms;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
+using fastReport = FastReport;
 using JalvaTor.EAV.action;
+using JalvaTor.EAV.Forms.editor;
 using JalvaTor.EAV.Forms.messages;
+using JalvaTor.EAV.manager;
 using JalvaTor.EAV.models;
 using JalvaTor.Framework.exception;
 using JalvaTor.Framework.service;
@@ -76,6 +79,14 @@ namespace JalvaTor.EAV.Forms.certificate
             this.cbFilter.SelectedIndex = 0;
             this.cbFilter.SelectedIndexChanged += new EventHandler(this.cbFilter_SelectedIndexChanged);
             this.tsMain.Items.Add(this.cbFilter);
+            this.tsMain.Items.Add(new ToolStripSeparator());
+            AddButton("Новый EAV", (s, e) => OpenNew("VN", CertificateType.EAV));
+            AddButton("Новый СТ-3", (s, e) => OpenNew("IR", CertificateType.CT_3));
+            AddButton("По шаблону", (s, e) => OpenSelected(0, c => currentAction.GetNewModelByTemplate(c.Id)));
+            AddButton("Редактировать", (s, e) => OpenSelected(1, c => CertificateManager.Instance.findModelById(c.Id)));
+            AddButton("Отправить", (s, e) => OpenSelected(2, c => CertificateManager.Instance.findModelById(c.Id)));
+            AddButton("Дубликат", (s, e) => OpenSelected(3, c => currentAction.CreateDuplicateCertificate(c.Id, "")));
+            AddButton("Просмотр", (s, e) => OpenSelected(4, c => CertificateManager.Instance.findModelById(c.Id)));
             this.tsMain.Items.Add(new ToolStripSeparator());
             AddButton("Выдать", (s, e) => DoAction(CertificateStatus.Issued));
             AddButton("Аннулировать", (s, e) => DoAction(CertificateStatus.Canceled));
@@ -153,6 +164,61 @@ namespace JalvaTor.EAV.Forms.certificate
                     break;
             }
             RefreshList();
+        }
+
+        /// <summary>
+        /// Opens the editor in a mode: 0 new, 1 edit, 2 send, 3 duplicate, 4 view. The editor
+        /// works through this list's action, whose model is the certificate it opens.
+        /// </summary>
+        private void OpenEditor(uint mode, Certificate certificate)
+        {
+            currentAction.setModel(certificate);
+            FrmEditor editor = new FrmEditor(mode, certificate, this);
+            editor.currentAction = currentAction;
+            editor.CertificateChanged += (s, e) => RefreshList();
+            editor.Show();
+        }
+
+        private void OpenNew(string countryCodeFor, CertificateType type)
+        {
+            try
+            {
+                OpenEditor(0, currentAction.GetNewModel(countryCodeFor, type));
+            }
+            catch (AppException ae)
+            {
+                ErrorMessage.ShowAndLog(ae.Message, ae);
+            }
+        }
+
+        private void OpenSelected(uint mode, Func<Certificate, Certificate> load)
+        {
+            Certificate selected = SelectedCertificate;
+            if (selected == null)
+            {
+                ErrorMessage.Show("message_warning", "error_certificate_not_selected");
+                return;
+            }
+            try
+            {
+                OpenEditor(mode, load(selected));
+            }
+            catch (AppException ae)
+            {
+                ErrorMessage.ShowAndLog(ae.Message, ae);
+            }
+        }
+
+        /// <summary>
+        /// The certificate's report for the editor's preview.
+        /// </summary>
+        public fastReport.Report PrepareCertificatePrint(Certificate certificate)
+        {
+            fastReport.Report report = new fastReport.Report();
+            report.Load(typeof(FrmCertificates).Assembly.GetManifestResourceStream("JalvaTor.EAV.reports.Certificate.frx"));
+            report.RegisterData(new[] { certificate }, "Certificate");
+            report.RegisterData(certificate.Items, "Items");
+            return report;
         }
 
         /// <summary>

@@ -1,0 +1,69 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace JalvaTor.EAV.Forms.controls
+{
+    /// <summary>
+    /// A TextBox that shows PromptText in PromptFont and PromptForeColor while it is empty and
+    /// unfocused; with FocusSelect its text is selected when it gets the focus.
+    /// </summary>
+    public class PromptedTextBox : TextBox
+    {
+        private const int WM_PAINT = 0x000F;
+
+        private string promptText = "";
+
+        public string PromptText
+        {
+            get { return promptText; }
+            set { promptText = value ?? ""; Invalidate(); }
+        }
+
+        public Font PromptFont { get; set; }
+
+        public Color PromptForeColor { get; set; }
+
+        public bool FocusSelect { get; set; }
+
+        public PromptedTextBox()
+        {
+            PromptForeColor = SystemColors.GrayText;
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+            if (FocusSelect)
+            {
+                SelectAll();
+            }
+            Invalidate();
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            Invalidate();
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg == WM_PAINT && TextLength == 0 && !Focused && promptText.Length > 0)
+            {
+                using (Graphics g = CreateGraphics())
+                {
+                    TextRenderer.DrawText(g, promptText, PromptFont ?? Font, ClientRectangle, PromptForeColor, BackColor,
+                        TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                }
+            }
+        }
+    }
+}
