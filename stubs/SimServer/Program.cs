@@ -26,6 +26,8 @@ namespace SimServer
                 byte[] body = Encoding.UTF8.GetBytes(xml ?? "not found");
                 context.Response.StatusCode = xml == null ? 404 : 200;
                 context.Response.ContentType = xml == null ? "text/plain; charset=utf-8" : "text/xml; charset=utf-8";
+                context.Response.ContentLength64 = body.Length;
+                context.Response.KeepAlive = false;
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
             }

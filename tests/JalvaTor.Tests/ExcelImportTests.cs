@@ -17,7 +17,7 @@ namespace JalvaTor.Tests {
         /// The project sheet: boxes 1, 2, 8 and the service mark, goods from row 10, the box 12
         /// marker on row 14 with its fields below it.
         /// </summary>
-        private static string Workbook(IWorkbook workbook, string file, string madeIn) {
+        internal static string Workbook(IWorkbook workbook, string file, string madeIn) {
             ISheet sheet = workbook.CreateSheet("EAV");
             Action<int, int, string> put = (r, c, v) => (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(v);
             put(1, 0, "Exporter LLC");

@@ -16,15 +16,27 @@ namespace JalvaTor.Tests {
             return (T)parent.Controls.Find(name, true).Single();
         }
 
-        public static List<string> Messages(Action action) {
+        /// <summary>
+        /// The other windows that open meanwhile go to handle, which answers whether it dealt with one.
+        /// </summary>
+        public static List<string> Messages(Action action, Func<Form, bool> handle = null) {
             List<string> shown = new List<string>();
             HashSet<Form> seen = new HashSet<Form>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) => {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
-                    if (form.GetType().Name == "MessageBoxForm" && seen.Add(form)) {
+                    if (seen.Contains(form)) {
+                        continue;
+                    }
+                    if (form.GetType().Name == "MessageBoxForm") {
+                        seen.Add(form);
                         shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
                         form.Close();
+                    }
+                    else if (handle != null && form.Visible) {
+                        // Marked first: handle may open a message box, read on a nested tick.
+                        seen.Add(form);
+                        if (!handle(form)) seen.Remove(form);
                     }
                 }
             };

@@ -58,7 +58,7 @@ namespace JalvaTor.Tests {
 
             DateTime end = DateUtil.GetEndOfCurrentQuarter();
             Assert.Equal(0, end.Month % 3);
-            Assert.Equal(end.Date.AddDays(1).Day, 1);
+            Assert.Equal(1, end.Date.AddDays(1).Day);
             Assert.True(end >= DateTime.Now && end < DateTime.Now.AddMonths(3).AddDays(1));
 
             Assert.Equal(DateTime.Today.AddYears(-3), DateUtil.Get3YearsAgo());

@@ -54,7 +54,7 @@ namespace JalvaTor.EAV.Forms.certificate
 
         private void InitializeComponent()
         {
-            this.tsMain = new ToolStrip { Name = "tsMain", GripStyle = ToolStripGripStyle.Hidden };
+            this.tsMain = new ToolStrip { Name = "tsMain", GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
             this.dgvCertificates = new DataGridView
             {
                 Name = "dgvCertificates", Dock = DockStyle.Fill, AutoGenerateColumns = false, ReadOnly = true,

@@ -63,6 +63,9 @@ namespace JalvaTor.EAV.Forms.controls
                 };
                 box.DataBindings.Add("Text", item, columns[i], false, DataSourceUpdateMode.OnPropertyChanged);
                 box.ContentsResized += new ContentsResizedEventHandler(editor.richTextBox_ContentsResized);
+                // Mono raises no ContentsResized: the box is fitted to its text here as well.
+                box.TextChanged += (s, e) => FitHeight((RichTextBox)s);
+                box.SizeChanged += (s, e) => FitHeight((RichTextBox)s);
                 box.MouseWheel += new MouseEventHandler(editor.OnRichTextBox_MouseWheel);
                 this.boxes[i] = box;
                 this.tlpRow.Controls.Add(box, i, 0);
@@ -78,6 +81,17 @@ namespace JalvaTor.EAV.Forms.controls
             foreach (RichTextBox box in boxes)
             {
                 box.Font = new Font(box.Font.FontFamily, size);
+                FitHeight(box);
+            }
+        }
+
+        private static void FitHeight(RichTextBox box)
+        {
+            int height = TextRenderer.MeasureText(box.Text + " ", box.Font, new Size(Math.Max(box.ClientSize.Width, 1), int.MaxValue),
+                TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl).Height + 6;
+            if (box.Height != height)
+            {
+                box.Height = height;
             }
         }
 

@@ -745,7 +745,9 @@ namespace JalvaTor.EAV.Forms.editor
             this.tlpTable_1.Controls.Clear();
             this.tlpTable_1.RowCount = this.itemStrings.Count;
             tlpTable_1.RowStyles.Clear();
-            tlpTable_1.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            // One style per row: Mono spreads the rows that have none over the table's height.
+            foreach (controls.CertificateItemString row in this.itemStrings)
+                tlpTable_1.RowStyles.Add(new RowStyle(SizeType.AutoSize));
 
             for (int i = 0; i < this.itemStrings.Count; i++)
             {
@@ -896,8 +898,8 @@ namespace JalvaTor.EAV.Forms.editor
                 this.mi_add_sender.Visible = false;
                 this.mi_choose_recipient.Visible = false;
                 this.mi_add_recipient.Visible = false;
-                this.mi_choose_servicemark.Visible = false;
-                this.toolStripSeparator3.Visible = false;
+                this.mi_choose_servicemark.Visible = true;
+                this.toolStripSeparator3.Visible = true;
             }
             else if ((sender as ContextMenuStrip).SourceControl.Equals(this.tbTransport))
             {
