@@ -6,7 +6,8 @@ namespace JalvaTor.EAV.Forms.controls
 {
     /// <summary>
     /// A TextBox that shows PromptText in PromptFont and PromptForeColor while it is empty and
-    /// unfocused; with FocusSelect its text is selected when it gets the focus.
+    /// unfocused; with FocusSelect its text is selected when it gets the focus. Its
+    /// ContextMenuStrip opens on a right click, which Mono's TextBox leaves to a menu of its own.
     /// </summary>
     public class PromptedTextBox : TextBox
     {
@@ -29,6 +30,16 @@ namespace JalvaTor.EAV.Forms.controls
         public PromptedTextBox()
         {
             PromptForeColor = SystemColors.GrayText;
+            ContextMenu = new ContextMenu();
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Right && ContextMenuStrip != null)
+            {
+                ContextMenuStrip.Show(this, e.Location);
+            }
         }
 
         protected override void OnEnter(EventArgs e)

@@ -126,7 +126,7 @@ namespace JalvaTor.EAV.Forms.editor {
             this.lbGrafa5 = new System.Windows.Forms.Label();
             this.tbServiceMark = new System.Windows.Forms.RichTextBox();
             this.tlpGrafa12 = new System.Windows.Forms.TableLayoutPanel();
-            this.tbMadeIn = new System.Windows.Forms.TextBox();
+            this.tbMadeIn = new JalvaTor.EAV.Forms.controls.PromptedTextBox();
             this.lbGrafa13_1 = new System.Windows.Forms.Label();
             this.lbGrafa13_country = new System.Windows.Forms.Label();
             this.lbGrafa13_2 = new System.Windows.Forms.Label();
@@ -1266,7 +1266,7 @@ namespace JalvaTor.EAV.Forms.editor {
         private System.Windows.Forms.Label lbGrafa5;
         private System.Windows.Forms.RichTextBox tbServiceMark;
         private System.Windows.Forms.TableLayoutPanel tlpGrafa12;
-        private System.Windows.Forms.TextBox tbMadeIn;
+        private JalvaTor.EAV.Forms.controls.PromptedTextBox tbMadeIn;
         private System.Windows.Forms.Label lbGrafa13_1;
         private System.Windows.Forms.Label lbGrafa13_country;
         private System.Windows.Forms.Label lbGrafa13_2;
