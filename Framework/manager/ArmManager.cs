@@ -17,12 +17,7 @@ namespace JalvaTor.Framework.manager {
         }
 
         public void SaveArmSettings(Arm arm) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
-                Arm stored = session.Get<Arm>(arm.Id);
-                stored.Settings = arm.Settings;
-                tx.Commit();
-            }
+            InTransaction(session => session.Get<Arm>(arm.Id).Settings = arm.Settings);
         }
 
         private class Nested {

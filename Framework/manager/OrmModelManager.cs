@@ -31,30 +31,29 @@ namespace JalvaTor.Framework.manager {
             }
         }
 
-        public virtual T createModel(T model) {
+        /// <summary>
+        /// Runs the work in a session and transaction of its own and commits it.
+        /// </summary>
+        protected void InTransaction(Action<ISession> work) {
             using (ISession session = OpenSession())
             using (ITransaction tx = session.BeginTransaction()) {
-                session.Save(model);
+                work(session);
                 tx.Commit();
             }
+        }
+
+        public virtual T createModel(T model) {
+            InTransaction(session => session.Save(model));
             return model;
         }
 
         public virtual T updateModel(T model) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
-                session.Update(model);
-                tx.Commit();
-            }
+            InTransaction(session => session.Update(model));
             return model;
         }
 
         public virtual void deleteModel(T model) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
-                session.Delete(model);
-                tx.Commit();
-            }
+            InTransaction(session => session.Delete(model));
         }
 
         public virtual Scroller<T> getModelList(Scroller<T> scroller, IDictionary<string, Expression> expressions, ICollection<SortField> sorts) {

@@ -32,12 +32,7 @@ namespace JalvaTor.Framework.manager {
         }
 
         public void SaveUserSettings(UserProfile userProfile) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
-                UserProfile stored = session.Get<UserProfile>(userProfile.Id);
-                stored.Settings = userProfile.Settings;
-                tx.Commit();
-            }
+            InTransaction(session => session.Get<UserProfile>(userProfile.Id).Settings = userProfile.Settings);
         }
 
         public bool IsHasRole(UserProfile userProfile, UserRoleTitle role) {

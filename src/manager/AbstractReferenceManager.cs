@@ -16,21 +16,15 @@ namespace JalvaTor.EAV.manager {
     public abstract class AbstractReferenceManager<T> : OrmModelManager<T> where T : AbstractModel {
 
         public void InsertNewData(IList<T> list) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
+            InTransaction(session => {
                 foreach (T model in list) {
                     session.Save(model);
                 }
-                tx.Commit();
-            }
+            });
         }
 
         public void ClearReference() {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
-                session.CreateQuery("delete from " + typeof(T).Name).ExecuteUpdate();
-                tx.Commit();
-            }
+            InTransaction(session => session.CreateQuery("delete from " + typeof(T).Name).ExecuteUpdate());
         }
 
         public void UpdateReference(Arm arm, ReferenceFileRecieveEventArgs e) {

@@ -45,11 +45,7 @@ namespace JalvaTor.EAV.manager {
         /// by an import, are deleted; the new lines' ids are copied back.
         /// </summary>
         public override Certificate updateModel(Certificate model) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
-                Merge(session, model);
-                tx.Commit();
-            }
+            InTransaction(session => Merge(session, model));
             return model;
         }
 
@@ -69,13 +65,11 @@ namespace JalvaTor.EAV.manager {
         }
 
         public void DeleteCertificates(Arm arm, DateTime cleanDate) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
+            InTransaction(session => {
                 foreach (Certificate certificate in session.CreateCriteria<Certificate>().Add(Restrictions.Eq("Arm", arm)).Add(Restrictions.Lt("Created", cleanDate)).List<Certificate>()) {
                     session.Delete(certificate);
                 }
-                tx.Commit();
-            }
+            });
         }
         #endregion
 
@@ -307,16 +301,14 @@ namespace JalvaTor.EAV.manager {
         /// AppSyncException when its status is no longer oldStatus.
         /// </summary>
         private Certificate ChangeStatusOnline(Certificate certificate, CertificateStatus newStatus, string expert, CertificateStatus oldStatus) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
+            InTransaction(session => {
                 Certificate stored = session.Get<Certificate>(certificate.Id, LockMode.Upgrade);
                 if (stored == null || stored.CertificateStatus != oldStatus) {
                     throw new AppSyncException("error_certificate_sync_status_changed");
                 }
                 ChangeStatus(certificate, newStatus, expert);
                 Merge(session, certificate);
-                tx.Commit();
-            }
+            });
             return certificate;
         }
 
@@ -430,8 +422,7 @@ namespace JalvaTor.EAV.manager {
         }
 
         private Certificate SaveLinked(Certificate certificate, Arm arm, string originalRefNo, Action<Certificate> mark) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
+            InTransaction(session => {
                 Certificate original = session.CreateCriteria<Certificate>().Add(Restrictions.Eq("ReferenceNo", originalRefNo))
                     .SetLockMode(LockMode.Upgrade).SetMaxResults(1).UniqueResult<Certificate>();
                 if (original == null) {
@@ -444,8 +435,7 @@ namespace JalvaTor.EAV.manager {
                     item.Certificate = certificate;
                 }
                 session.Save(certificate);
-                tx.Commit();
-            }
+            });
             return certificate;
         }
 
@@ -487,11 +477,7 @@ namespace JalvaTor.EAV.manager {
         }
 
         public void ResetCertSyncStatus() {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
-                session.CreateQuery("update Certificate set Sync = 0").ExecuteUpdate();
-                tx.Commit();
-            }
+            InTransaction(session => session.CreateQuery("update Certificate set Sync = 0").ExecuteUpdate());
         }
 
         public IList<Certificate> GetUnsyncCertificates(Arm arm) {
@@ -518,8 +504,7 @@ namespace JalvaTor.EAV.manager {
         /// Writes the search rows of the certificates.
         /// </summary>
         public void FillSearchCertificate(IList<Certificate> certificates) {
-            using (ISession session = OpenSession())
-            using (ITransaction tx = session.BeginTransaction()) {
+            InTransaction(session => {
                 foreach (Certificate certificate in certificates) {
                     CertificateSearch row = CertificateSearchManager.Instance.FindModelByIdInSession(session, certificate.Id) ?? new CertificateSearch { Id = certificate.Id };
                     row.ReferenceNo = certificate.ReferenceNo;
@@ -527,8 +512,7 @@ namespace JalvaTor.EAV.manager {
                     row.Goods = String.Join("\n", certificate.Items.Select(i => i.Title));
                     session.SaveOrUpdate(row);
                 }
-                tx.Commit();
-            }
+            });
         }
         #endregion
 
