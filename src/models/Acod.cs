@@ -18,7 +18,6 @@ namespace JalvaTor.EAV.models
         public virtual int Id { get; set; }
 
         [Property(0, Column = "CODE", Length = 2)]
-        [CriterionElement(value = Condition.LIKE)]
         public virtual string Code { get; set; }
 
         [Property(0, Column = "TITLE", Length = 100)]
