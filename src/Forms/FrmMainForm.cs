@@ -64,6 +64,7 @@ namespace JalvaTor.EAV.Forms
             FrmSettings f = new FrmSettings();
             f.ItemCountChange += (s, e) => this.frmCertificates.RefreshList();
             f.ShowDialog(this);
+            f.Dispose();
         }
 
         private void FrmMainForm_FormClosing(object sender, FormClosingEventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,6 +9,7 @@ using NPOI.XSSF.UserModel;
 using JalvaTor.EAV.Forms.certificate;
 using JalvaTor.EAV.Forms.controls;
 using JalvaTor.EAV.Forms.editor;
+using JalvaTor.EAV.Forms.reference;
 using JalvaTor.EAV.manager;
 using JalvaTor.EAV.models;
 using JalvaTor.Framework.manager;
@@ -170,6 +172,19 @@ namespace JalvaTor.Tests {
         }
 
         [Fact]
+        public void Save_StoresTheTextTypedLastInTheFocusedBox() {
+            Certificate saved = Save(CertificateType.EAV, "Alpha Ltd", "Tea");
+            list.RefreshList();
+            FrmEditor edit = Open("Редактировать", saved);
+            RichTextBox transport = Ui.Find<RichTextBox>(edit, "tbTransport");
+            Assert.True(transport.Focus());
+            // Typed, the box not left: only the save can write it.
+            transport.Text = "By truck";
+            Assert.Empty(Save(edit));
+            Assert.Equal("By truck", CertificateManager.Instance.findModelById(saved.Id).Transport);
+        }
+
+        [Fact]
         public void Duplicate_IsSavedAndMarksTheOriginal() {
             Certificate original = Save(CertificateType.CT_3, "Alpha Ltd", "Tea");
             list.RefreshList();
@@ -239,6 +254,55 @@ namespace JalvaTor.Tests {
             Assert.Equal(CertificateType.CT_3, stored.CertificateType);
             Assert.Equal("IR" + year + "007000500", stored.ReferenceNo);
             Assert.Equal(2, stored.Items.Count);
+        }
+
+        /// <summary>
+        /// Each dialog opened and closed as the user does: the SIM dialog with its error box, a
+        /// picker of the editor, then the editor closed, and the search with its picker. Mono's
+        /// finalizer lays out the owner of a form it finalizes, whose fonts may be finalized
+        /// already; the test host outlives that exception (legacyUnhandledExceptionPolicy), so the
+        /// test also checks that no closed dialog is left owning, or owned by, another form.
+        /// </summary>
+        [Fact]
+        public void ClosedDialogs_SurviveTheFinalizer() {
+            List<Form> dialogs = new List<Form>();
+            FrmEditor editor = Open("Новый СТ-3");
+            // Nothing listens at the test's SimServerUrl, so the SIM dialog shows its error box.
+            Assert.Single(Ui.Messages(((ToolStrip)Ui.Find<ToolStrip>(editor, "tsMain")).Items["btnSim"].PerformClick, form => {
+                if (!(form is FrmSimConnection)) return false;
+                dialogs.Add(form);
+                form.BeginInvoke((Action)(() => {
+                    Ui.Find<Button>(form, "btnDownload").PerformClick();
+                    form.Close();
+                }));
+                return true;
+            }));
+            Func<Form, bool> closePicker = form => {
+                if (!(form is FrmContragents)) return false;
+                dialogs.Add(form);
+                form.BeginInvoke((Action)form.Close);
+                return true;
+            };
+            // The menu's first item chooses the exporter.
+            Ui.Messages(Ui.Find<RichTextBox>(editor, "tbSender").ContextMenuStrip.Items[0].PerformClick, closePicker);
+            editor.Close();
+
+            Ui.Messages(Ui.Find<ToolStrip>(list, "tsMain").Items.Cast<ToolStripItem>().Single(i => i.Text == "Поиск").PerformClick, form => {
+                if (!(form is FrmSearch)) return closePicker(form);
+                dialogs.Add(form);
+                form.BeginInvoke((Action)(() => {
+                    Ui.Find<Button>(form, "btnChooseSender").PerformClick();
+                    form.Close();
+                }));
+                return true;
+            });
+            Assert.Equal(4, dialogs.Count);
+            Assert.All(dialogs, d => Assert.True(d.Owner == null && d.OwnedForms.Length == 0, d.Name));
+            dialogs.Clear();
+            for (int i = 0; i < 3; i++) {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
         }
 
         [Fact]

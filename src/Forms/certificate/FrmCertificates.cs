@@ -147,6 +147,7 @@ namespace JalvaTor.EAV.Forms.certificate
             f.Owner = this;
             f.FindCertificates += (s, args) => RefreshList();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void cbFilter_SelectedIndexChanged(object sender, EventArgs e)
@@ -253,7 +254,8 @@ namespace JalvaTor.EAV.Forms.certificate
             }
             try
             {
-                new FrmUploadFile(certificate) { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this);
+                using (FrmUploadFile f = new FrmUploadFile(certificate) { StartPosition = FormStartPosition.CenterParent })
+                    f.ShowDialog(this);
             }
             catch (AppException ae)
             {

@@ -375,6 +375,7 @@ namespace JalvaTor.EAV.Forms.certificate
             fr.Owner = this;
             fr.ChooseModel += new FrmContragents.ChooseModelEventHandler(this.OnChooseRecipient);
             fr.ShowDialog();
+            fr.Dispose();
         }
         private void OnChooseRecipient(object sender, ChooseEventArgs<Contragent> e)
         {
@@ -390,6 +391,7 @@ namespace JalvaTor.EAV.Forms.certificate
             fr.Owner = this;
             fr.ChooseModel += new FrmContragents.ChooseModelEventHandler(this.OnChooseSender);
             fr.ShowDialog();
+            fr.Dispose();
         }
         private void OnChooseSender(object sender, ChooseEventArgs<Contragent> e)
         {
@@ -448,6 +450,7 @@ namespace JalvaTor.EAV.Forms.certificate
             fr.Owner = this;
             fr.ChooseModel += new FrmChooseFcod.ChooseModelEventHandler(this.OnChooseServiceMark);
             fr.ShowDialog();
+            fr.Dispose();
         }
 
     }

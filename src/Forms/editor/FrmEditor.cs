@@ -379,12 +379,15 @@ namespace JalvaTor.EAV.Forms.editor
         #region Save
         /// <summary>
         /// Validate(false) commits the focused control's pending OnValidation value before anything
-        /// reads the certificate. Each failure path returns, which leaves the form open and skips
-        /// the ARM settings write.
+        /// reads the certificate. Mono's Validate does nothing and a tool strip button takes no
+        /// focus, so the focus then moves to the tab control, which validates the box it leaves
+        /// and the panels around it. Each failure path returns, which leaves the form open and
+        /// skips the ARM settings write.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
             Validate(false);
+            this.tabControl1.Focus();
             Framework.model.Arm arm = JalvaTor.Framework.service.GlobalContextService.GetCurrentArm();
             IArmManager amanager = ArmManager.Instance;
             amanager.LoadArmSettings(arm);
@@ -670,6 +673,7 @@ namespace JalvaTor.EAV.Forms.editor
             f.Owner = this;
             f.SimDownloadDocument += new FrmSimConnection.SimDownloadDocumentEventHandler(this.OnSimDownloadDocument);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void OnSimDownloadDocument(object sender, SimDownloadDocumentEventArgs e)
@@ -927,6 +931,7 @@ namespace JalvaTor.EAV.Forms.editor
             f.Owner = this;
             f.ChooseModel += new FrmContragents.ChooseModelEventHandler(this.OnChooseSender);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void OnChooseSender(object sender, EAV.Forms.events.ChooseEventArgs<Contragent> e)
@@ -963,6 +968,7 @@ namespace JalvaTor.EAV.Forms.editor
             f.Owner = this;
             f.ChooseModel += new FrmContragents.ChooseModelEventHandler(this.OnChooseRecipient);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void OnChooseRecipient(object sender, EAV.Forms.events.ChooseEventArgs<Contragent> e)
@@ -1306,6 +1312,7 @@ namespace JalvaTor.EAV.Forms.editor
             f.Owner = this;
             f.ChooseModel += new FrmChooseFcod.ChooseModelEventHandler(this.OnChooseServiceMark);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void OnChooseServiceMark(object sender, EAV.Forms.events.ChooseEventArgs<Fcod> e)
@@ -1391,6 +1398,7 @@ namespace JalvaTor.EAV.Forms.editor
             f.Owner = this;
             f.ChooseModel += new FrmAcod.ChooseModelEventHandler(this.OnChooseCountry);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void OnChooseCountry(object sender, EAV.Forms.events.ChooseEventArgs<Acod> e)
