@@ -145,6 +145,9 @@ namespace JalvaTor.EAV.Forms.certificate
         {
             FrmSearch f = new FrmSearch();
             f.Owner = this;
+            // Mono's ShowDialog makes the active top-level window, the main window, the owner;
+            // FrmSearch reads this list from its Owner in Load.
+            f.HandleCreated += (s, args) => f.Owner = this;
             f.FindCertificates += (s, args) => RefreshList();
             f.ShowDialog();
             f.Dispose();
