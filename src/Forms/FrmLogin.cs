@@ -34,7 +34,7 @@ namespace JalvaTor.EAV.Forms
 
             if (currentArm == null)
             {
-                MessageBox.Show("error_criticalError", "error_message", MessageBoxButtons.OK);
+                ErrorMessage.Show("message_error", "error_criticalError");
             }
         }
 
@@ -78,11 +78,13 @@ namespace JalvaTor.EAV.Forms
                 }
                 cbLogin.SelectedValueChanged += new EventHandler(this.cbLogin_SelectedValueChanged);
             }
-            catch (AppException)
+            catch (AppException ae)
             {
+                ErrorMessage.ShowAndLog(ae.Message, ae);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ErrorMessage.ShowAndLog("error_criticalError", ex);
             }
         }
 
@@ -98,11 +100,13 @@ namespace JalvaTor.EAV.Forms
                 cbArm.ValueMember = "Id";
                 cbArm.SelectedValueChanged += new EventHandler(this.cbArm_SelectedValueChanged);
             }
-            catch (AppException)
+            catch (AppException ae)
             {
+                ErrorMessage.ShowAndLog(ae.Message, ae);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ErrorMessage.ShowAndLog("error_criticalError", ex);
             }
         }
 

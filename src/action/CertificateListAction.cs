@@ -164,7 +164,7 @@ namespace JalvaTor.EAV.action {
             }            
             result.IssuedIn = "RUSSIAN FEDERATION";
             Acod forco = reference.GetAcodByCode(codeFor);
-            cert.ForCountry = forco != null ? forco.Title : "";
+            result.ForCountry = forco != null ? forco.Title : "";
 
 
             return result;

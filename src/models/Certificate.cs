@@ -192,7 +192,7 @@ namespace JalvaTor.EAV.models
 
         public string GetRefNoNr()
         {
-            return ((string.IsNullOrEmpty(referenceNo))) ? ("") : (referenceNo.Substring(6));
+            return ((string.IsNullOrEmpty(referenceNo)) || referenceNo.Length < 6) ? ("") : (referenceNo.Substring(6));
         }
 
         private string expert;
@@ -854,8 +854,8 @@ namespace JalvaTor.EAV.models
 
                         // Only the sequence part after position 6 is checked. It must be exactly
                         // six digits after trimming, so "12345" or "12a456" fail. GetRefNoNr
-                        // returns "" for an empty reference, so an empty reference also fails
-                        // here.
+                        // returns "" for an empty reference or one shorter than six characters,
+                        // so such a reference also fails here.
                         if ((string.IsNullOrEmpty(GetRefNoNr().Trim()) || GetRefNoNr().Trim().Length != 6 || System.Text.RegularExpressions.Regex.Matches(GetRefNoNr().Trim(), @"^\d{6}$", System.Text.RegularExpressions.RegexOptions.Singleline).Count != 1))
                         {
                             _lastError = @"Поле номер сертификата должно содержать 6 знаков.";
@@ -997,13 +997,14 @@ namespace JalvaTor.EAV.models
         }
 
         /// <summary>
-        /// The new line goes last with its Idx left at the default, and the back reference is set
-        /// so the inverse mapping saves the foreign key.
+        /// The new line goes last with Idx after every other line's, as Insert numbers them, and
+        /// the back reference is set so the inverse mapping saves the foreign key.
         /// </summary>
         public CertificateItem AddCertificateItem()
         {
             CertificateItem item = new CertificateItem { 
-                Certificate = this
+                Certificate = this,
+                Idx = this.Items.Count + 1
             };
             this.Items.Add(item);
             return item;

@@ -46,6 +46,12 @@ namespace JalvaTor.Tests {
                 again.Show();
                 Assert.Equal("00010", Ui.Find<MaskedTextBox>(again, "tbRefNoNr").Text);
                 Assert.Equal("alpha", Ui.Find<RichTextBox>(again, "tbSender").Text);
+                // A blank number that is no number is refused before any criterion changes.
+                Ui.Find<MaskedTextBox>(again, "tbBlankNo").Text = "12a";
+                Ui.Find<RichTextBox>(again, "tbSender").Text = "beta";
+                Assert.Equal(new[] { "Неверный номер бланка." }, Ui.Messages(Ui.Find<Button>(again, "btnOk").PerformClick).ToArray());
+                Assert.Equal("alpha", list.CurrentAction.getExpression("Sender").ExpValue);
+                Assert.False(again.IsDisposed);
                 again.Dispose();
             }
             finally {

@@ -45,7 +45,10 @@ namespace JalvaTor.Tests {
         [Fact]
         public void GetNewModelByTemplate_CopiesTheGoodsUnderANewNumber() {
             Certificate template = Save(CertificateType.CT_3, "Exporter", "Tea", "Rice");
+            template.ForCountry = "PERSIA";
+            action.SaveCertificateFromEditor(template);
             Certificate copy = action.GetNewModelByTemplate(template.Id);
+            Assert.Equal("IRAN (ISLAMIC REPUBLIC OF)", copy.ForCountry);
             Assert.Equal(0, copy.Id);
             Assert.Equal("IR" + year + "007000501", copy.ReferenceNo);
             Assert.Equal(new[] { "Tea", "Rice" }, copy.Items.Select(i => i.Title).ToArray());

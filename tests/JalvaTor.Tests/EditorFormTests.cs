@@ -94,6 +94,7 @@ namespace JalvaTor.Tests {
             Certificate stored = Stored("Alpha Ltd");
             Assert.Equal("VN" + year + "007000100", stored.ReferenceNo);
             Assert.Equal(new[] { "Green tea" }, stored.Items.Select(i => i.Title).ToArray());
+            Assert.Null(stored.Modified);
             Assert.Equal(1, ArmManager.Instance.findModelById(arm.Id).ArmSettings.GetInt("Eav_LastBlankNr"));
 
             FrmEditor ct3 = Open("Новый СТ-3");
@@ -120,6 +121,7 @@ namespace JalvaTor.Tests {
             Assert.Equal("", errors.GetError(Ui.Find<Control>(editor, "tbSender")));
             Goods(Rows(editor)[0], "Title", "Tea");
             Assert.Empty(Save(editor));
+            Assert.Equal("Поле номер сертификата должно содержать 6 знаков.", new Certificate { ReferenceNo = "VN6" }["ReferenceNo"]);
         }
 
         [Fact]
@@ -186,14 +188,16 @@ namespace JalvaTor.Tests {
 
         [Fact]
         public void Duplicate_IsSavedAndMarksTheOriginal() {
-            Certificate original = Save(CertificateType.CT_3, "Alpha Ltd", "Tea");
+            Certificate original = Save(CertificateType.CT_3, "Alpha Ltd", "Tea", "Rice");
             list.RefreshList();
             FrmEditor duplicate = Open("Дубликат", original);
             Assert.Equal("IR" + year + "007000501", Ui.Find<MaskedTextBox>(duplicate, "tbRefNoCountryFor").Text + year + "007" + Ui.Find<MaskedTextBox>(duplicate, "tbRefNoNr").Text);
+            Menu(Rows(duplicate)[1], "Добавить строку");
+            Goods(Rows(duplicate)[2], "Title", "Sugar");
             Assert.Empty(Save(duplicate));
             Certificate copy = CertificateManager.Instance.GetCertificateByRefNo("IR" + year + "007000501");
             Assert.Equal(original.ReferenceNo, copy.DuplicateFor);
-            Assert.Equal(new[] { "Tea" }, copy.Items.Select(i => i.Title).ToArray());
+            Assert.Equal(new[] { "Tea", "Rice", "Sugar" }, copy.Items.Select(i => i.Title).ToArray());
             Assert.Equal(copy.ReferenceNo, CertificateManager.Instance.findModelById(original.Id).HasDuplicate);
         }
 

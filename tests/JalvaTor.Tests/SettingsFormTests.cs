@@ -124,6 +124,17 @@ namespace JalvaTor.Tests {
             Save(changed);
             Assert.Equal(1, raised);
             Assert.Equal(100, new UserProfileManager().findModelById(GlobalContextService.GetCurrentUser().Id).UserSettings.ItemCountOnPage);
+
+            // A stored count that the combo does not list leaves it with no selection; the save keeps it.
+            UserProfile user = GlobalContextService.GetCurrentUser();
+            user.UserSettings.ItemCountOnPage = 200;
+            new UserProfileManager().SaveUserSettings(user);
+            FrmSettings unlisted = Open();
+            unlisted.ItemCountChange += (s, e) => raised++;
+            Assert.Empty(Save(unlisted));
+            Assert.True(unlisted.IsDisposed);
+            Assert.Equal(1, raised);
+            Assert.Equal(200, new UserProfileManager().findModelById(user.Id).UserSettings.ItemCountOnPage);
         }
     }
 }

@@ -89,6 +89,11 @@ namespace JalvaTor.EAV.Forms.admin
 
         private void FrmSettings_Load(object sender, EventArgs e)
         {
+            // InitForm has shown why the arm or the user is missing; there is nothing to bind.
+            if (userProfile == null)
+            {
+                return;
+            }
             BindingData();
             // When shown modally, the form prompts for the archive path at once.
             if (Modal)
@@ -113,7 +118,8 @@ namespace JalvaTor.EAV.Forms.admin
             cbCreateArchWhenFinished.Checked = ArmSettingsHelper.CreateArchWhenFinished;
             cbReferBlankNr.Checked = ArmSettingsHelper.ReferBlankNr;
             // The selection is made only if the stored value equals a listed item in both value
-            // and type. Otherwise the combo is left with no selection.
+            // and type. Otherwise the combo is left with no selection and BeforeSave keeps the
+            // stored value.
             cbItemCount.SelectedItem = userProfile.UserSettings.ItemCountOnPage;
             cbGridFontSize.SelectedItem = userProfile.UserSettings.GridFontSize;
         }
@@ -247,8 +253,8 @@ namespace JalvaTor.EAV.Forms.admin
             }
             ArmSettingsHelper.Expert = tbExpert.Text.Trim();
             // The items are boxed int and float values, so these unboxing casts must match the
-            // types added in InitComboBox.
-            int newCount = (int) cbItemCount.Items[cbItemCount.SelectedIndex];
+            // types added in InitComboBox. A combo with no selection keeps the stored value.
+            int newCount = cbItemCount.SelectedIndex < 0 ? userProfile.UserSettings.ItemCountOnPage : (int) cbItemCount.Items[cbItemCount.SelectedIndex];
             // Must run before ItemCountOnPage is overwritten. FrmSettings_FormClosed reads the
             // flag to decide whether to raise ItemCountChange.
             if (newCount == userProfile.UserSettings.ItemCountOnPage)
@@ -260,7 +266,7 @@ namespace JalvaTor.EAV.Forms.admin
                 isItemCountChange = true;
             }
             userProfile.UserSettings.ItemCountOnPage = newCount;
-            userProfile.UserSettings.GridFontSize = (float) cbGridFontSize.Items[cbGridFontSize.SelectedIndex];
+            userProfile.UserSettings.GridFontSize = cbGridFontSize.SelectedIndex < 0 ? userProfile.UserSettings.GridFontSize : (float) cbGridFontSize.Items[cbGridFontSize.SelectedIndex];
             return true;
         }
 
@@ -268,10 +274,12 @@ namespace JalvaTor.EAV.Forms.admin
         {
             try
             {
-                // Reloading discards anything BeforeSave wrote during a failed save attempt. Close
-                // still passes through FrmSettings_FormClosing with the reloaded path.
+                // Reloading discards anything BeforeSave wrote during a failed save attempt, the
+                // item count too, so ItemCountChange is not raised. Close still passes through
+                // FrmSettings_FormClosing with the reloaded path.
                 armManager.LoadArmSettings(arm);
                 userProfileManager.LoadUserSettings(userProfile);
+                isItemCountChange = false;
                 Close();
             }
             catch (AppException ae)

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using JalvaTor.EAV.Forms.reference;
 using JalvaTor.EAV.models;
 using JalvaTor.EAV.Forms.events;
+using JalvaTor.EAV.Forms.messages;
 using JalvaTor.Framework;
 using JalvaTor.Framework.util;
 using JalvaTor.Framework.service;
@@ -149,8 +150,13 @@ namespace JalvaTor.EAV.Forms.certificate
                 (Int32)certificateForm.CurrentAction.getExpression("Status").ExpValue;
             this.tbExpert.Text = (String)certificateForm.CurrentAction.getExpression("Expert").ExpValue;
 
-            // This runs right after InitGoodsGrid, so it reads ten fresh empty rows and always
-            // stores null. Goods titles from an earlier search are not restored into the grid.
+            // Goods titles from an earlier search go back into the fresh rows of InitGoodsGrid, so
+            // the loop below stores them again.
+            IList savedTitles = (IList)certificateForm.CurrentAction.getExpression("CertificateItem.Title").ExpValue;
+            for (int i = 0; savedTitles != null && i < savedTitles.Count && i < dgvGoodList.Rows.Count; i++)
+            {
+                dgvGoodList.Rows[i].Cells[0].Value = savedTitles[i];
+            }
             List<String> goodsTitles = new List<string>();
 
             foreach (DataGridViewRow row in dgvGoodList.Rows)
@@ -228,6 +234,15 @@ namespace JalvaTor.EAV.Forms.certificate
         {
             FrmCertificates certificateForm = (FrmCertificates)this.Owner;
 
+            // The blank number is checked before any criterion is written, so a wrong one leaves
+            // them all as they were and the dialog open.
+            int blankNo = 0;
+            if (!string.IsNullOrEmpty(this.tbBlankNo.Text.Trim()) && !int.TryParse(this.tbBlankNo.Text.Trim(), out blankNo))
+            {
+                ErrorMessage.Show("message_error", "error_wrong_blankno");
+                return;
+            }
+
             string refNo = null;
 
             // RefYear is saved from the full Text, while the pattern below takes only the first
@@ -279,9 +294,7 @@ namespace JalvaTor.EAV.Forms.certificate
             }
             else
             {
-                // int.Parse throws on text that is not an Int32. If it does, the criteria already
-                // written above stay in CurrentAction and the dialog stays open.
-                certificateForm.CurrentAction.getExpression("BlankNo").ExpValue = int.Parse(this.tbBlankNo.Text.Trim());
+                certificateForm.CurrentAction.getExpression("BlankNo").ExpValue = blankNo;
             }
 
             if (string.IsNullOrEmpty(refNo))

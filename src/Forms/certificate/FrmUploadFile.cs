@@ -260,6 +260,7 @@ namespace JalvaTor.EAV.Forms.certificate {
                 lbChoosePath.Text = dlg.SafeFileName;
                 filePath = dlg.FileName;
             } 
+            dlg.Dispose();
         }
 
         private void FrmUploadFile_Load(object sender, EventArgs e) {

@@ -400,7 +400,6 @@ namespace JalvaTor.EAV.Forms.editor
                     BeforeSave();
                     ValidateForm();
 
-                    currentAction.SaveCertificateFromEditor(currentCertificate);
                     // Only the add and edit modes pass the attachment, and only after an upload or
                     // a delete has set fileChange.
                     if (fileChange)
