@@ -34,9 +34,9 @@ namespace JalvaTor.EAV.models
         private CertificateType certificateType;
 
         [XmlAttribute("certificateType")]
-        [CriterionElement(value = (Condition) 20, expressionName = "CertificateTypeIgnore")]
+        [CriterionElement(value = Condition.NONE, expressionName = "CertificateTypeIgnore")]
         [Property(0, Column = "CERTIFICATETYPE", TypeType = typeof(CertificateTypeType))]
-        [CriterionElement(value = (Condition) 0)]
+        [CriterionElement(value = Condition.EQUAL)]
         public CertificateType CertificateType
         {
             get { return certificateType; }
@@ -57,13 +57,13 @@ namespace JalvaTor.EAV.models
         }
 
         /// <summary>
-        /// A new draft starts with type 10, status 12, an empty goods list and all thirteen print
-        /// font sizes set to 10, so the FSize getters find every key from the start.
+        /// A new draft starts as an EAV in status NotSigned, with an empty goods list and all
+        /// thirteen print font sizes set to 10, so the FSize getters find every key from the start.
         /// </summary>
         public Certificate()
         {
-            certificateType = (CertificateType) 10;
-            this.status = 12;
+            certificateType = CertificateType.EAV;
+            this.status = (int) CertificateStatus.NotSigned;
             this.items = new List<CertificateItem>();
             // The keys in this string must match the keys read by FSize1 to FSize13; a key missing
             // here makes the matching getter depend on how MultiString handles absent keys.
@@ -105,7 +105,7 @@ namespace JalvaTor.EAV.models
 
         [XmlAttribute("status")]
         [Property(0, Column = "STATUS")]
-        [CriterionElement(value = (Condition) 0)]
+        [CriterionElement(value = Condition.EQUAL)]
         public virtual int Status
         {
             get { return this.status; }
@@ -116,8 +116,8 @@ namespace JalvaTor.EAV.models
 
         [XmlIgnore]
         [Property(0, Column = "CREATED")]
-        [CriterionElement(value = (Condition) 9, expressionName = "CreatedFrom")]
-        [CriterionElement(value = (Condition) 10, expressionName = "CreatedTo")]
+        [CriterionElement(value = Condition.FROM, expressionName = "CreatedFrom")]
+        [CriterionElement(value = Condition.TO, expressionName = "CreatedTo")]
         public virtual DateTime Created
         {
             get { return this.created; }
@@ -138,7 +138,7 @@ namespace JalvaTor.EAV.models
 
         [XmlAttribute("blankNo")]
         [Property(0, Column = "BLANKNO")]
-        [CriterionElement(value = (Condition) 0)]
+        [CriterionElement(value = Condition.EQUAL)]
         public virtual int BlankNo
         {
             get { return this.blankNo; }
@@ -158,12 +158,12 @@ namespace JalvaTor.EAV.models
 
         [XmlAttribute("referenceNo")]
         [Property(0, Column = "REFERENCENO", Length = 14)]
-        [CriterionElement(value = (Condition) 16, expressionName = "ReferenceNo")]
-        [CriterionElement(value = (Condition) 20, expressionName = "RefRR")]
-        [CriterionElement(value = (Condition) 20, expressionName = "RefCC")]
-        [CriterionElement(value = (Condition) 20, expressionName = "RefYear")]
-        [CriterionElement(value = (Condition) 20, expressionName = "RefNoBelmevelNr")]
-        [CriterionElement(value = (Condition) 20, expressionName = "RefNoNr")]
+        [CriterionElement(value = Condition.LIKE_PATTERN, expressionName = "ReferenceNo")]
+        [CriterionElement(value = Condition.NONE, expressionName = "RefRR")]
+        [CriterionElement(value = Condition.NONE, expressionName = "RefCC")]
+        [CriterionElement(value = Condition.NONE, expressionName = "RefYear")]
+        [CriterionElement(value = Condition.NONE, expressionName = "RefNoBelmevelNr")]
+        [CriterionElement(value = Condition.NONE, expressionName = "RefNoNr")]
         public virtual string ReferenceNo
         {
             get { return this.referenceNo; }
@@ -199,7 +199,7 @@ namespace JalvaTor.EAV.models
 
         [XmlAttribute("expert")]
         [Property(0, Column = "EXPERT", Length = 100)]
-        [CriterionElement(value = (Condition) 17)]
+        [CriterionElement(value = Condition.SUBSTRING)]
         public virtual string Expert
         {
             get { return this.expert; }
@@ -230,7 +230,7 @@ namespace JalvaTor.EAV.models
 
         [XmlAttribute("modifierExpert")]
         [Property(0, Column = "MODIFIEREXPERT", Length = 100)]
-        [CriterionElement(value = (Condition) 17)]
+        [CriterionElement(value = Condition.SUBSTRING)]
         public virtual string ModifierExpert
         {
             get { return this.modifierExpert; }
@@ -331,7 +331,7 @@ namespace JalvaTor.EAV.models
 
         [XmlAttribute("sender")]
         [Property(0, Column = "SENDER", Length = 1500)]
-        [CriterionElement(value = (Condition) 17)]
+        [CriterionElement(value = Condition.SUBSTRING)]
         public virtual string Sender
         {
             get { return this.sender; }
@@ -342,7 +342,7 @@ namespace JalvaTor.EAV.models
 
         [XmlAttribute("recipient")]
         [Property(0, Column = "RECIPIENT", Length = 1500)]
-        [CriterionElement(value = (Condition) 17)]
+        [CriterionElement(value = Condition.SUBSTRING)]
         public virtual string Recipient
         {
             get { return this.recipient; }
@@ -363,7 +363,7 @@ namespace JalvaTor.EAV.models
 
         [XmlAttribute("supportInfo")]
         [Property(0, Column = "SUPPORTINFO", Length = 1200)]
-        [CriterionElement(value = (Condition) 17)]
+        [CriterionElement(value = Condition.SUBSTRING)]
         public virtual string SupportInfo
         {
             get { return this.supportInfo; }
@@ -394,7 +394,7 @@ namespace JalvaTor.EAV.models
 
         [XmlAttribute("forCountry")]
         [Property(0, Column = "FORCOUNTRY", Length = 100)]
-        [CriterionElement(value = (Condition) 8)]
+        [CriterionElement(value = Condition.EQUAL_IGNORE_CASE)]
         public virtual string ForCountry
         {
             get { return this.forCountry; }
@@ -433,9 +433,9 @@ namespace JalvaTor.EAV.models
         [XmlIgnore]
         [Bag(0, Inverse = true, Lazy = CollectionLazy.False, OrderBy = "IDX", Generic = true, Cascade = "all-delete-orphan")]
         [OneToMany(2, ClassType = typeof(CertificateItem))]
-        [CriterionElement(value = (Condition) 20, expressionName = "CertificateItem.Criteria", fieldName = "Origin")]
-        [CriterionElement(value = (Condition) 20, expressionName = "CertificateItem.Title")]
-        [CriterionElement(value = (Condition) 20, expressionName = "CertificateItem.Title.Or")]
+        [CriterionElement(value = Condition.NONE, expressionName = "CertificateItem.Criteria", fieldName = "Origin")]
+        [CriterionElement(value = Condition.NONE, expressionName = "CertificateItem.Title")]
+        [CriterionElement(value = Condition.NONE, expressionName = "CertificateItem.Title.Or")]
         public IList<CertificateItem> Items
         {
             get { return this.items; }
@@ -722,7 +722,7 @@ namespace JalvaTor.EAV.models
         public CertificateStatus CertificateStatus
         {
             // Maps the raw integer status onto the CertificateStatus enum; the default status of
-            // 12 set in the constructor goes through this mapping too.
+            // NotSigned set in the constructor goes through this mapping too.
             get { return ExtentionCertificateStatus.GetStatusByValue(status); }
         }
 
@@ -740,8 +740,8 @@ namespace JalvaTor.EAV.models
 
         [XmlIgnore]
         [Property(0, Column = "CREATEDMODIFIED")]
-        [CriterionElement(value = (Condition) 9, expressionName = "CreatedModifiedFrom")]
-        [CriterionElement(value = (Condition) 10, expressionName = "CreatedModifiedTo")]
+        [CriterionElement(value = Condition.FROM, expressionName = "CreatedModifiedFrom")]
+        [CriterionElement(value = Condition.TO, expressionName = "CreatedModifiedTo")]
         public virtual DateTime CreatedModified
         {
             get { return this.createdModified; }
@@ -752,7 +752,7 @@ namespace JalvaTor.EAV.models
 
         [XmlIgnore]
         [Property(0, Column = "SYNC")]
-        [CriterionElement(value = (Condition) 0)]
+        [CriterionElement(value = Condition.EQUAL)]
         public virtual uint Sync
         {
             get { return this.sync; }
@@ -812,17 +812,17 @@ namespace JalvaTor.EAV.models
         [XmlAttribute("actPresent")]
         [Property(0, Column = "ACTPRESENT")]
         [Column(1, Name = "ACTPRESENT", NotNull = true, Default = "0")]
-        [CriterionElement(value = (Condition) 0)]
+        [CriterionElement(value = Condition.EQUAL)]
         public virtual uint ActPresent { get; set; }
 
         [XmlAttribute("actNumber")]
         [Property(0, Column = "ACTNUMBER", Length = 50)]
-        [CriterionElement(value = (Condition) 0)]
+        [CriterionElement(value = Condition.EQUAL)]
         public virtual string ActNumber { get; set; }
 
         [XmlIgnore]
         [Property(0, Column = "ACTDATE")]
-        [CriterionElement(value = (Condition) 0)]
+        [CriterionElement(value = Condition.EQUAL)]
         public virtual DateTime? ActDate { get; set; }
 
         private string actDateCert;
@@ -966,11 +966,9 @@ namespace JalvaTor.EAV.models
         {
             Certificate result = (Certificate)base.Clone();
             result.Id = 0;
-            var type = result.GetType();
             // Setting Modified through its setter with null leaves CreatedModified as copied from
             // the source.
-            var propertyInfo = type.GetProperty("Modified");
-            propertyInfo.SetValue(result, null, null);
+            result.Modified = null;
             result.ModificationComment = null;
             result.modifierExpert = null;
             result.FileComment = string.Empty;

@@ -20,25 +20,25 @@ namespace JalvaTor.Tests {
         public virtual int Id { get; set; }
 
         [Property(0, Column = "NAME", Length = 100)]
-        [CriterionElement(value = (Condition) 17)]
+        [CriterionElement(value = Condition.SUBSTRING)]
         public virtual string Name { get; set; }
 
         [Property(0, Column = "CODE", Length = 20)]
-        [CriterionElement(value = (Condition) 16)]
-        [CriterionElement(value = (Condition) 20, expressionName = "CodeIgnore")]
+        [CriterionElement(value = Condition.LIKE_PATTERN)]
+        [CriterionElement(value = Condition.NONE, expressionName = "CodeIgnore")]
         public virtual string Code { get; set; }
 
         [Property(0, Column = "COUNTRY", Length = 100)]
-        [CriterionElement(value = (Condition) 8)]
+        [CriterionElement(value = Condition.EQUAL_IGNORE_CASE)]
         public virtual string Country { get; set; }
 
         [Property(0, Column = "DAY")]
-        [CriterionElement(value = (Condition) 9, expressionName = "DayFrom")]
-        [CriterionElement(value = (Condition) 10, expressionName = "DayTo")]
+        [CriterionElement(value = Condition.FROM, expressionName = "DayFrom")]
+        [CriterionElement(value = Condition.TO, expressionName = "DayTo")]
         public virtual DateTime Day { get; set; }
 
         [Property(0, Column = "KIND")]
-        [CriterionElement(value = (Condition) 0)]
+        [CriterionElement(value = Condition.EQUAL)]
         public virtual int Kind { get; set; }
 
         public override string getDescription() {
