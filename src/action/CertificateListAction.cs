@@ -159,8 +159,8 @@ namespace JalvaTor.EAV.action {
                 result.MadeIn = atitle != null ? atitle.Title : "";
             }
             else {
-                Acod avn = reference.GetAcodByCode("RU");
-                result.MadeIn = avn != null ? avn.Title : "";
+                Acod rus = reference.GetAcodByCode("RU");
+                result.MadeIn = rus != null ? rus.Title : "";
             }            
             result.IssuedIn = "RUSSIAN FEDERATION";
             Acod forco = reference.GetAcodByCode(codeFor);
@@ -292,8 +292,7 @@ namespace JalvaTor.EAV.action {
         /// </summary>
         public bool IsEmptyCertificateTable(Arm arm) {
             getExpression("Arm").ExpValue = arm;
-            IList<Certificate> list = updateList();
-            return list.Count == 0;
+            return updateList().Count == 0;
         }
 
         public void DeleteCertificates(Arm arm, DateTime cleanDate) {
@@ -373,7 +372,7 @@ namespace JalvaTor.EAV.action {
 
             ICertificateManager cManager = (ICertificateManager)getModelManager();
 
-            Certificate result = ((ICertificateManager)getModelManager()).GetDuplicateCertificate(id);
+            Certificate result = cManager.GetDuplicateCertificate(id);
 
             result.Arm = currentArm;
             int refNrStart = 0;

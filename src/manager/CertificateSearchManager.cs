@@ -33,8 +33,7 @@ namespace JalvaTor.EAV.manager {
         /// </summary>
         public CertificateSearch FindModelByIdInSession(ISession session, object id) {
             object id1 = Convert.ChangeType(id, typeof(CertificateSearch).GetProperty("Id").PropertyType);
-            CertificateSearch certificate = session.Get<CertificateSearch>(id1);
-            return certificate;
+            return session.Get<CertificateSearch>(id1);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using JalvaTor.Framework.model;
 
 namespace JalvaTor.EAV.manager {
     /// <summary>
-    /// Manager for the exporter reference list, refreshed from received files.
+    /// Manager for the package type reference list, refreshed from received files.
     /// </summary>
     public interface ICodEManager : IModelManager<Ecod> {
 

@@ -22,29 +22,29 @@ namespace JalvaTor.EAV.util.npoi {
             certificate.Sender = reader.GetString(reader.GetCell(1, 0));
             // A non-empty indexer value is recorded as a message for the cell it was read from,
             // along with the value read.
-            String title = certificate["Sender"];
-            if (!String.IsNullOrEmpty(title)) {
-                excelImportResult.addResultRecord(1, 0, title, null, certificate.Sender); ;
+            String error = certificate["Sender"];
+            if (!String.IsNullOrEmpty(error)) {
+                excelImportResult.addResultRecord(1, 0, error, null, certificate.Sender);
             }
 
             certificate.Recipient = reader.GetString(reader.GetCell(5, 0));
-            title = certificate["Recipient"];
-            if (!String.IsNullOrEmpty(title)) {
-                excelImportResult.addResultRecord(5, 0, title, null, certificate.Recipient); ;
+            error = certificate["Recipient"];
+            if (!String.IsNullOrEmpty(error)) {
+                excelImportResult.addResultRecord(5, 0, error, null, certificate.Recipient);
             }
 
             certificate.Transport = reader.GetString(reader.GetCell(7, 0));
-            title = certificate["Transport"];
-            if (!String.IsNullOrEmpty(title)) {
-                excelImportResult.addResultRecord(7, 0, title, null, certificate.Transport); ;
+            error = certificate["Transport"];
+            if (!String.IsNullOrEmpty(error)) {
+                excelImportResult.addResultRecord(7, 0, error, null, certificate.Transport);
             }
  
             // Appends to the existing SupportInfo after a space, so an empty or null value becomes
             // " X", and each new parse adds more text.
             certificate.SupportInfo = certificate.SupportInfo + " " + reader.GetString(reader.GetCell(7, 3));
-            title = certificate["SupportInfo"];
-            if (!String.IsNullOrEmpty(title)) {
-                excelImportResult.addResultRecord(7, 3, title, null, certificate.SupportInfo); ;
+            error = certificate["SupportInfo"];
+            if (!String.IsNullOrEmpty(error)) {
+                excelImportResult.addResultRecord(7, 3, error, null, certificate.SupportInfo);
             }
 
 
@@ -75,29 +75,29 @@ namespace JalvaTor.EAV.util.npoi {
                 // Empty rows are skipped but do not end the loop.
                 if (!item.IsEmpty()) {
                     int rowNum = row.RowNum;
-                    title = item["ItemOrder"];
-                    if (!String.IsNullOrEmpty(title)) {
-                        excelImportResult.addResultRecord(rowNum, 0, title, null, item.ItemOrder);
+                    error = item["ItemOrder"];
+                    if (!String.IsNullOrEmpty(error)) {
+                        excelImportResult.addResultRecord(rowNum, 0, error, null, item.ItemOrder);
                     }
-                    title = item["PackageCount"];
-                    if (!String.IsNullOrEmpty(title)) {
-                        excelImportResult.addResultRecord(rowNum, 1, title, null, item.PackageCount);
+                    error = item["PackageCount"];
+                    if (!String.IsNullOrEmpty(error)) {
+                        excelImportResult.addResultRecord(rowNum, 1, error, null, item.PackageCount);
                     }
-                    title = item["Title"];
-                    if (!String.IsNullOrEmpty(title)) {
-                        excelImportResult.addResultRecord(rowNum, 2, title, null, item.Title);
+                    error = item["Title"];
+                    if (!String.IsNullOrEmpty(error)) {
+                        excelImportResult.addResultRecord(rowNum, 2, error, null, item.Title);
                     }
-                    title = item["Origin"];
-                    if (!String.IsNullOrEmpty(title)) {
-                        excelImportResult.addResultRecord(rowNum, 3, title, null, item.Origin);
+                    error = item["Origin"];
+                    if (!String.IsNullOrEmpty(error)) {
+                        excelImportResult.addResultRecord(rowNum, 3, error, null, item.Origin);
                     }
-                    title = item["Quantity"];
-                    if (!String.IsNullOrEmpty(title)) {
-                        excelImportResult.addResultRecord(rowNum, 4, title, null, item.Quantity);
+                    error = item["Quantity"];
+                    if (!String.IsNullOrEmpty(error)) {
+                        excelImportResult.addResultRecord(rowNum, 4, error, null, item.Quantity);
                     }
-                    title = item["Documents"];
-                    if (!String.IsNullOrEmpty(title)) {
-                        excelImportResult.addResultRecord(rowNum, 5, title, null, item.Documents);
+                    error = item["Documents"];
+                    if (!String.IsNullOrEmpty(error)) {
+                        excelImportResult.addResultRecord(rowNum, 5, error, null, item.Documents);
                     }
                     // Keeps the sheet row so later errors can point to it.
                     item.rowNumber = rowNum;
@@ -119,14 +119,14 @@ namespace JalvaTor.EAV.util.npoi {
                 // 36, all in column 3.
                 excelImportResult.grafa12RowIdx = lastI;
                 certificate.MadeIn = reader.GetString(reader.GetCell(lastI + 2, 3));
-                title = certificate["MadeIn"];
-                if (!String.IsNullOrEmpty(title)) {
-                    excelImportResult.addResultRecord(lastI + 2, 3, title, null, certificate.MadeIn);
+                error = certificate["MadeIn"];
+                if (!String.IsNullOrEmpty(error)) {
+                    excelImportResult.addResultRecord(lastI + 2, 3, error, null, certificate.MadeIn);
                 }
                 certificate.DeclaratorFio = reader.GetString(reader.GetCell(lastI + 4, 3));
-                title = certificate["DeclaratorFio"];
-                if (!String.IsNullOrEmpty(title)) {
-                    excelImportResult.addResultRecord(lastI + 4, 3, title, null, certificate.DeclaratorFio);
+                error = certificate["DeclaratorFio"];
+                if (!String.IsNullOrEmpty(error)) {
+                    excelImportResult.addResultRecord(lastI + 4, 3, error, null, certificate.DeclaratorFio);
                 }
                 // A real date cell wins. Otherwise the text is parsed with the current culture.
                 // Unparseable text is recorded as an error, and an empty cell is silently ignored;
@@ -148,9 +148,9 @@ namespace JalvaTor.EAV.util.npoi {
                 }
 
                 certificate.DeclaratorCity = reader.GetString(reader.GetCell(lastI + 6, 3));
-                title = certificate["DeclaratorCity"];
-                if (!String.IsNullOrEmpty(title)) {
-                    excelImportResult.addResultRecord(lastI + 6, 3, title, null, certificate.DeclaratorCity);
+                error = certificate["DeclaratorCity"];
+                if (!String.IsNullOrEmpty(error)) {
+                    excelImportResult.addResultRecord(lastI + 6, 3, error, null, certificate.DeclaratorCity);
                 }
             }
             return excelImportResult;
