@@ -97,8 +97,6 @@ namespace JalvaTor.EAV.Forms.certificate
             InitSatusList();
             InitGoodsGrid();
 
-            String tempSearch = (String)certificateForm.CurrentAction.getExpression("ReferenceNo").ExpValue;
-
             // CertificateTypeIgnore is saved from the combo's Key but restored here as
             // SelectedIndex. This works only while the keys 0, 1 and 2 match their positions in
             // the list.
@@ -116,7 +114,7 @@ namespace JalvaTor.EAV.Forms.certificate
 
             // Idx is padded to at least three digits: 7 gives "007" and 42 gives "042", while 1000
             // and above keep all their digits.
-            this.tbRefNoBelmevelNr.Text = ((Arm)GlobalContextService.GetCurrentArm()).Belmevel.Idx.ToString("000");
+            this.tbRefNoBelmevelNr.Text = GlobalContextService.GetCurrentArm().Belmevel.Idx.ToString("000");
             this.tbRefNoBelmevelNr.Enabled = false;
             
             this.tbRefNoNr.Text = (certificateForm.CurrentAction.getExpression("RefNoNr").ExpValue == null) ? String.Empty :

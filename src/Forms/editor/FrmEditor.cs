@@ -240,10 +240,10 @@ namespace JalvaTor.EAV.Forms.editor
 
             // Unlike the other text bindings, this one has formatting enabled and updates on every
             // change, so the Format and Parse handlers run on each edit.
-            Binding bs = new Binding("Text", this.bsCertificate, "BlankNo", true, DataSourceUpdateMode.OnPropertyChanged);
-            bs.Format += new ConvertEventHandler(BlankNoToString);
-            bs.Parse += new ConvertEventHandler(BlankNoToInt);
-            tbBlankNr.DataBindings.Add(bs);
+            Binding blankNoBinding = new Binding("Text", this.bsCertificate, "BlankNo", true, DataSourceUpdateMode.OnPropertyChanged);
+            blankNoBinding.Format += new ConvertEventHandler(BlankNoToString);
+            blankNoBinding.Parse += new ConvertEventHandler(BlankNoToInt);
+            tbBlankNr.DataBindings.Add(blankNoBinding);
 
             // These fields are not bound. They are filled once here, and panel1_Validating reads
             // the reference number parts back to rebuild ReferenceNo.
@@ -278,26 +278,26 @@ namespace JalvaTor.EAV.Forms.editor
             tbMadeIn.DataBindings.Add("Text", this.bsCertificate, "MadeIn", false, DataSourceUpdateMode.OnPropertyChanged);
 
             tbDeclaratorFio.DataBindings.Add("Text", bsCertificate, "DeclaratorFio", false, DataSourceUpdateMode.OnValidation);
-            Binding rt = new Binding("Font", bsCertificate, "FSize13", false, DataSourceUpdateMode.OnValidation);
-            rt.Format += new ConvertEventHandler(this.FontFormat);
-            rt.Parse += new ConvertEventHandler(this.FontSizeParse);
-            this.tbDeclaratorFio.DataBindings.Add(rt);
+            Binding fbDeclaratorFio = new Binding("Font", bsCertificate, "FSize13", false, DataSourceUpdateMode.OnValidation);
+            fbDeclaratorFio.Format += new ConvertEventHandler(this.FontFormat);
+            fbDeclaratorFio.Parse += new ConvertEventHandler(this.FontSizeParse);
+            this.tbDeclaratorFio.DataBindings.Add(fbDeclaratorFio);
 
             this.dtDeclarationDate.DataBindings.Add("Text", this.bsCertificate, "Declaration", false, DataSourceUpdateMode.OnPropertyChanged);
 
             this.tbBelmevelCity.DataBindings.Add("Text", this.bsCertificate, "BelmevelCity", false, DataSourceUpdateMode.OnValidation);
-            Binding kk = new Binding("Font", this.bsCertificate, "FSize12", false, DataSourceUpdateMode.Never);
-            kk.Format += new ConvertEventHandler(this.FontFormat);
-            kk.Parse += new ConvertEventHandler(this.FontSizeParse);
-            this.tbBelmevelCity.DataBindings.Add(kk);
+            Binding fbBelmevelCity = new Binding("Font", this.bsCertificate, "FSize12", false, DataSourceUpdateMode.Never);
+            fbBelmevelCity.Format += new ConvertEventHandler(this.FontFormat);
+            fbBelmevelCity.Parse += new ConvertEventHandler(this.FontSizeParse);
+            this.tbBelmevelCity.DataBindings.Add(fbBelmevelCity);
 
             this.tbDeclaratorCity.DataBindings.Add("Text", this.bsCertificate, "DeclaratorCity", false, DataSourceUpdateMode.OnValidation);
             // Like FSize12, FSize13 is written only through tbDeclaratorFio's binding;
             // tbDeclaratorCity just reads it.
-            Binding ll = new Binding("Font", this.bsCertificate, "FSize13", false, DataSourceUpdateMode.Never);
-            ll.Format += new ConvertEventHandler(this.FontFormat);
-            ll.Parse += new ConvertEventHandler(this.FontSizeParse);
-            this.tbDeclaratorCity.DataBindings.Add(ll);
+            Binding fbDeclaratorCity = new Binding("Font", this.bsCertificate, "FSize13", false, DataSourceUpdateMode.Never);
+            fbDeclaratorCity.Format += new ConvertEventHandler(this.FontFormat);
+            fbDeclaratorCity.Parse += new ConvertEventHandler(this.FontSizeParse);
+            this.tbDeclaratorCity.DataBindings.Add(fbDeclaratorCity);
 
             //Данные по графе 14
             this.rtbFileComment.DataBindings.Add("Text", this.bsCertificate, "FileComment", false, DataSourceUpdateMode.OnValidation);
