@@ -68,7 +68,7 @@ namespace JalvaTor.Tests {
         }
 
         private static string[] Save(FrmEditor editor) {
-            return Ui.Messages(() => ((ToolStrip)Ui.Find<ToolStrip>(editor, "tsMain")).Items["btnSave"].PerformClick()).ToArray();
+            return Ui.Messages(() => Ui.Find<ToolStrip>(editor, "tsMain").Items["btnSave"].PerformClick()).ToArray();
         }
 
         private void FillRequired(FrmEditor editor, string sender, string title) {
@@ -170,7 +170,7 @@ namespace JalvaTor.Tests {
             Assert.False(Ui.Find<RichTextBox>(view, "tbSender").Enabled);
             Assert.False(Ui.Find<MaskedTextBox>(view, "tbRefNoNr").Enabled);
             Assert.False(Ui.Find<DateTimePicker>(view, "dtIssued").Enabled);
-            Assert.False(((ToolStrip)Ui.Find<ToolStrip>(view, "tsMain")).Items["btnExcel"].Visible);
+            Assert.False(Ui.Find<ToolStrip>(view, "tsMain").Items["btnExcel"].Visible);
         }
 
         [Fact]
@@ -236,7 +236,7 @@ namespace JalvaTor.Tests {
 
         private void Download(Process server) {
             FrmEditor editor = Open("Новый СТ-3");
-            Func<string, string[]> download = number => Ui.Messages(() => ((ToolStrip)Ui.Find<ToolStrip>(editor, "tsMain")).Items["btnSim"].PerformClick(), form => {
+            Func<string, string[]> download = number => Ui.Messages(() => Ui.Find<ToolStrip>(editor, "tsMain").Items["btnSim"].PerformClick(), form => {
                 if (!(form is FrmSimConnection)) return false;
                 // After the timer's tick: Mono runs no tick inside another, so no message box would close.
                 form.BeginInvoke((Action)(() => {
@@ -272,7 +272,7 @@ namespace JalvaTor.Tests {
             List<Form> dialogs = new List<Form>();
             FrmEditor editor = Open("Новый СТ-3");
             // Nothing listens at the test's SimServerUrl, so the SIM dialog shows its error box.
-            Assert.Single(Ui.Messages(((ToolStrip)Ui.Find<ToolStrip>(editor, "tsMain")).Items["btnSim"].PerformClick, form => {
+            Assert.Single(Ui.Messages(Ui.Find<ToolStrip>(editor, "tsMain").Items["btnSim"].PerformClick, form => {
                 if (!(form is FrmSimConnection)) return false;
                 dialogs.Add(form);
                 form.BeginInvoke((Action)(() => {

@@ -21,7 +21,7 @@ namespace JalvaTor.Tests {
         [Fact]
         public void MultiString_KeepsSeparatorsAndBackslashesInsideValues() {
             MultiString ms = new MultiString(null, ";");
-            string stored = ms.SetStringValueByKey("Address", "Minsk; Pobediteley 14\\2\nBelarus");
+            ms.SetStringValueByKey("Address", "Minsk; Pobediteley 14\\2\nBelarus");
             ms.SetStringValueByKey("Path", "C:\\backup");
             MultiString read = new MultiString(ms.ToString(), ";");
             Assert.Equal("Minsk; Pobediteley 14\\2\nBelarus", read.GetStringValueByKey("Address"));
